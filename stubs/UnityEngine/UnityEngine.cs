@@ -196,7 +196,7 @@ namespace UnityEngine
             StartAll();
             foreach ((GameObject self, GameObject other) in new[] { (a, b), (b, a) })
             {
-                foreach (MonoBehaviour behaviour in self.components.OfType<MonoBehaviour>().ToList())
+                foreach (MonoBehaviour behaviour in self.components.OfType<MonoBehaviour>())
                 {
                     behaviour.Send("OnTriggerEnter2D", other.GetComponent<Collider2D>());
                 }
