@@ -30,9 +30,9 @@ public static class Host
     public static string Play(string line)
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        if (words.Length == 3 && words[0] == "touch" && Find(words[1]) != null && Find(words[2]) != null)
+        if (words.Length == 3 && words[0] == "touch" && Find(words[1]) is GameObject a && Find(words[2]) is GameObject b)
         {
-            Engine.Touch(Find(words[1]), Find(words[2]));
+            Engine.Touch(a, b);
         }
         else if (words.Length == 2 && words[0] == "wait"
             && float.TryParse(words[1], CultureInfo.InvariantCulture, out float seconds))
